@@ -69,7 +69,7 @@ public class Achievements : MonoBehaviour
         {
             // The sling, tap and dodge leaderboards each open directly by ID; ShowLeaderboards
             // lists them all.
-            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_sling);
+            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_sling_mode);
         }
         else
         {
@@ -82,7 +82,7 @@ public class Achievements : MonoBehaviour
         GetComponent<AudioSource>().PlayOneShot(clickSound);
         if (PlayGamesPlatform.Instance.localUser.authenticated)
         {
-            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_tap);
+            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_tap_mode);
         }
         else
         {
@@ -95,7 +95,7 @@ public class Achievements : MonoBehaviour
         GetComponent<AudioSource>().PlayOneShot(clickSound);
         if (PlayGamesPlatform.Instance.localUser.authenticated)
         {
-            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_dodge);
+            PlayGamesPlatform.Instance.ShowLeaderboardUI(GPGSIds.leaderboard_dodge_mode);
         }
         else
         {

@@ -67,12 +67,12 @@ public class CameraController : MonoBehaviour
             // Rank "0" is skipped before parsing; any other value that isn't a number throws.
             if (ScoreHolder.rankString != "0" && int.Parse(ScoreHolder.rankString) <= 10)
             {
-                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_in_the_running, 100f, success => { });
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_royal_family, 100f, success => { });
             }
             
             if(ScoreHolder.rankString == "1")
             {
-                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_see_ya_loser, 100f, success => { });
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_all_hail_the_king, 100f, success => { });
             }
         }
 

@@ -74,7 +74,7 @@ public class ItemBought : MonoBehaviour {
 
                 if (Social.localUser.authenticated) {
                     // The achievement is incremental, counting one step per purchase.
-                    PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_BUY_ITEM_ID", 1, (bool success) =>  {
+                    PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_shopaholic, 1, (bool success) =>  {
                     });
                 }
             } else {

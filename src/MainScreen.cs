@@ -15,12 +15,12 @@ public class MainScreen : MonoBehaviour {
         if (Social.localUser.authenticated) {
             // Rank "0" means no rank is known, so it is excluded before parsing.
             if (!string.IsNullOrEmpty(ScoreHolder.rankString) && ScoreHolder.rankString != "0" && int.Parse(ScoreHolder.rankString) <= 10) {
-                PlayGamesPlatform.Instance.ReportProgress("ACHIEVEMENT_TOP_10_ID", 100.0f, (bool success) =>  {
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_royal_family, 100.0f, (bool success) =>  {
                 });
             }
             
             if (ScoreHolder.rankString == "1") {
-                PlayGamesPlatform.Instance.ReportProgress("ACHIEVEMENT_RANK_1_ID", 100.0f, (bool success) =>  {
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_all_hail_the_king, 100.0f, (bool success) =>  {
                 });
             }
         }

@@ -155,9 +155,9 @@ public class PlayerController : MonoBehaviour
             if (Social.localUser.authenticated)
             {
                 // Unlock the Achievement.
-                PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_1", 1, success => { });
-                PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_2", 1, success => { });
-                PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_ID_3", 1, success => { });
+                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_junior_collector, 1, success => { });
+                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_senior_collector, 1, success => { });
+                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_the_ultimate_collector, 1, success => { });
             }
 
             GetComponent<AudioSource>().PlayOneShot(collectClip);

@@ -70,7 +70,7 @@ public class RewardedAd1 : MonoBehaviour
 
         if (Social.localUser.authenticated)
         {
-            GooglePlayGames.PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_how_generous, 1, success => { });
+            GooglePlayGames.PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_the_viewer, 1, success => { });
         }
     }
 

@@ -22,10 +22,10 @@ public class ScoreHolder : MonoBehaviour {
 
         if (Social.localUser.authenticated) {
             // The score text is parsed back, so it must stay a plain integer.
-            PlayGamesPlatform.Instance.ReportScore(int.Parse(scoreText.text), "LEADERBOARD_SLING_ID", (bool success) =>  {
+            PlayGamesPlatform.Instance.ReportScore(int.Parse(scoreText.text), GPGSIds.leaderboard_sling_mode, (bool success) =>  {
             });
 
-            PlayGamesPlatform.Instance.LoadScores("LEADERBOARD_SLING_ID", LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public,
+            PlayGamesPlatform.Instance.LoadScores(GPGSIds.leaderboard_sling_mode, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public,
             LeaderboardTimeSpan.AllTime, (data) =>  {
                 // Rank arrives asynchronously; until then rankString stays null and the checks
                 // below skip.
@@ -33,7 +33,7 @@ public class ScoreHolder : MonoBehaviour {
             });
 
             if (int.Parse(scoreText.text) >= 10) {
-                PlayGamesPlatform.Instance.ReportProgress("ACHIEVEMENT_SCORE_10_ID", 100.0f, (bool success) =>  {
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_double_digits, 100.0f, (bool success) =>  {
                 });
             }
         }
@@ -46,12 +46,12 @@ public class ScoreHolder : MonoBehaviour {
     void Update() {
         if (Social.localUser.authenticated) {
             if (!string.IsNullOrEmpty(rankString) && rankString != "0" && int.Parse(rankString) <= 10) {
-                PlayGamesPlatform.Instance.ReportProgress("ACHIEVEMENT_TOP_10_ID", 100.0f, (bool success) =>  {
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_royal_family, 100.0f, (bool success) =>  {
                 });
             }
             
             if (rankString == "1") {
-                PlayGamesPlatform.Instance.ReportProgress("ACHIEVEMENT_RANK_1_ID", 100.0f, (bool success) =>  {
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_all_hail_the_king, 100.0f, (bool success) =>  {
                 });
             }
         }

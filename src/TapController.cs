@@ -103,9 +103,9 @@ public class TapController : MonoBehaviour
             {
                 // Achievements are only incremented while signed in; stars taken while signed out
                 // never count toward them.
-                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_impostor___starloader, 1, success => { });
-                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_cosmic_starman, 1, success => { });
-                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_galactic_stargazer, 1, success => { });
+                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_junior_collector, 1, success => { });
+                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_senior_collector, 1, success => { });
+                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_the_ultimate_collector, 1, success => { });
             }
             Destroy(other.gameObject);
         }

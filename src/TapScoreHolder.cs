@@ -22,17 +22,17 @@ public class TapScoreHolder : MonoBehaviour {
         
 
         if (Social.localUser.authenticated) {
-            PlayGamesPlatform.Instance.ReportScore(int.Parse(scoreText.text), "LEADERBOARD_TAP_ID", (bool success) =>  {
+            PlayGamesPlatform.Instance.ReportScore(int.Parse(scoreText.text), GPGSIds.leaderboard_tap_mode, (bool success) =>  {
             });
 
-            PlayGamesPlatform.Instance.LoadScores("LEADERBOARD_TAP_ID", LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public,
+            PlayGamesPlatform.Instance.LoadScores(GPGSIds.leaderboard_tap_mode, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public,
             LeaderboardTimeSpan.AllTime, (data) =>  {
                 // Arrives asynchronously; rankString stays null until then.
                 rankString = data.PlayerScore.rank.ToString();
             });
 
             if (int.Parse(scoreText.text) >= 10) {
-                PlayGamesPlatform.Instance.ReportProgress("ACHIEVEMENT_SCORE_10_ID", 100.0f, (bool success) =>  {
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_double_digits, 100.0f, (bool success) =>  {
                 });
             }
         }
@@ -41,12 +41,12 @@ public class TapScoreHolder : MonoBehaviour {
     void Update() {
         if (Social.localUser.authenticated) {
             if (!string.IsNullOrEmpty(rankString) && rankString != "0" && int.Parse(rankString) <= 10) {
-                PlayGamesPlatform.Instance.ReportProgress("ACHIEVEMENT_TOP_10_ID", 100.0f, (bool success) =>  {
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_royal_family, 100.0f, (bool success) =>  {
                 });
             }
             
             if (rankString == "1") {
-                PlayGamesPlatform.Instance.ReportProgress("ACHIEVEMENT_RANK_1_ID", 100.0f, (bool success) =>  {
+                PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_all_hail_the_king, 100.0f, (bool success) =>  {
                 });
             }
         }

@@ -80,7 +80,7 @@ public class TrajectoryUpgrade : MonoBehaviour {
             ShopData.SaveBalance(player);
 
             if (Social.localUser.authenticated) {
-                PlayGamesPlatform.Instance.IncrementAchievement("ACHIEVEMENT_UPGRADE_ID", 1, (bool success) =>  {
+                PlayGamesPlatform.Instance.IncrementAchievement(GPGSIds.achievement_perfect_aim, 1, (bool success) =>  {
                 });
             }
         }
