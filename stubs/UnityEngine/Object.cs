@@ -30,6 +30,10 @@ namespace UnityEngine
             return copy as T;
         }
 
+        /// <summary>The scene's live components of type T.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Component =>
+            Engine.objects.Where(g => g.inScene && g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
+
         /// <summary>Takes effect at the end of the frame (after t seconds of scaled time).</summary>
         public static void Destroy(Object obj, float t = 0f) => Engine.Destroy(obj as GameObject, t);
     }
