@@ -64,8 +64,8 @@ public class CameraController : MonoBehaviour
 
         if (Social.localUser.authenticated)
         {
-            // Rank "0" is skipped before parsing; any other value that isn't a number throws.
-            if (ScoreHolder.rankString != "0" && int.Parse(ScoreHolder.rankString) <= 10)
+            // A rank not loaded yet (null) and rank "0" are skipped before parsing.
+            if (!string.IsNullOrEmpty(ScoreHolder.rankString) && ScoreHolder.rankString != "0" && int.Parse(ScoreHolder.rankString) <= 10)
             {
                 PlayGamesPlatform.Instance.ReportProgress(GPGSIds.achievement_royal_family, 100f, success => { });
             }

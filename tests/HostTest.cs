@@ -31,10 +31,19 @@ public abstract class HostTest : IDisposable
     protected static void Load(string scene)
     {
         SceneManager.LoadScene(scene);
-        Run("wait 0.02");
+        Run("wait 0.03");
     }
 
     protected static string Scene => SceneManager.GetActiveScene().name;
 
     protected static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+    protected static Vector3 Position(string name) => GameObject.Find(name).transform.position;
+
+    /// <summary>Drags the object from where it is by (dx, dy) and lets go.</summary>
+    protected static void Drag(string name, float dx, float dy)
+    {
+        Vector3 p = Position(name);
+        Run(FormattableString.Invariant($"press {p.x} {p.y}"), FormattableString.Invariant($"move {p.x + dx} {p.y + dy}"), "release");
+    }
 }

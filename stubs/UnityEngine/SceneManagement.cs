@@ -40,7 +40,7 @@ namespace UnityEngine.SceneManagement
 
         internal static void EndFrame()
         {
-            if (loading != null)
+            if (pending == null && loading != null)
             {
                 if (loading.progress < 0.9f)
                 {
@@ -49,12 +49,12 @@ namespace UnityEngine.SceneManagement
                 }
                 pending = loadingName;
                 loading.isDone = true;
-                loading = null;
             }
             if (pending == null)
                 return;
             var scene = new Scene { name = pending };
             pending = null;
+            loading = null;
             active = scene;
             Engine.Load(() => sceneLoaded?.Invoke(scene));
         }
