@@ -11,12 +11,19 @@ namespace Host
     public static class Game
     {
         public const float Step = 1f / 60f;
+        static bool loaded;
+
+        static void Loaded(Scene scene)
+        {
+            loaded = true;
+            Scenes.Build(scene);
+        }
 
         /// <summary>Starts the game at the "Loading" scene.</summary>
         public static void Start()
         {
-            SceneManager.sceneLoaded -= Scenes.Build;
-            SceneManager.sceneLoaded += Scenes.Build;
+            SceneManager.sceneLoaded -= Loaded;
+            SceneManager.sceneLoaded += Loaded;
             Time.timeScale = 1f;
             SceneManager.LoadScene("Loading");
             Engine.Frame(Step);
@@ -63,7 +70,11 @@ namespace Host
                     Console.WriteLine("(commands: click NAME, key KEY, tap, press X Y, move X Y, release, wait SECONDS)");
                     return;
             }
+            loaded = false;
             Engine.Frame(Step);
+            // A scene that has just loaded runs its first frame before it shows.
+            if (loaded)
+                Engine.Frame(Step);
         }
 
         static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
