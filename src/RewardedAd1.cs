@@ -13,6 +13,7 @@ public class RewardedAd1 : MonoBehaviour
     [SerializeField] private AudioClip clickSound;
 
     private AdRequest reklamIstegi;
+    private static RewardedAd1 subscribed;
 
     // Start is called before the first frame update
     void Start()
@@ -24,12 +25,14 @@ public class RewardedAd1 : MonoBehaviour
 
         RewardBasedVideoAd reklamObjesi = RewardBasedVideoAd.Instance;
 
-        // Unsubscribing first stops handlers piling up on the shared singleton each time the scene
-        // loads.
-        reklamObjesi.OnAdClosed -= YeniReklamAl;
+        // Unsubscribing the handlers of the instance that subscribed before (an earlier load of the
+        // scene) stops them piling up on the shared singleton each time the scene loads.
+        RewardedAd1 previous = subscribed ?? this;
+        subscribed = this;
+        reklamObjesi.OnAdClosed -= previous.YeniReklamAl;
         reklamObjesi.OnAdClosed += YeniReklamAl;
 
-        reklamObjesi.OnAdRewarded -= OyuncuyuOdullendir;
+        reklamObjesi.OnAdRewarded -= previous.OyuncuyuOdullendir;
         reklamObjesi.OnAdRewarded += OyuncuyuOdullendir;
     }
 

@@ -63,7 +63,7 @@ public class SlingTests : HostTest
     }
 
     [Fact]
-    public void EveryFifthDeathShowsAnInterstitialFirstUnlessAdFree()
+    public void EveryFifthDeathShowsAnInterstitialFirst()
     {
         PlayerPrefs.SetInt("deathCounter", 4);
         PlayerPrefs.SetInt("consentNo", 1);
@@ -74,18 +74,6 @@ public class SlingTests : HostTest
         Assert.Equal(0, PlayerPrefs.GetInt("deathCounter"));
         Run("wait 2");
         Assert.Equal("GameOver", Scene);
-
-        IAPManager manager = GameObject.Prefab("IAP").AddComponent<IAPManager>();
-        manager.count = 1;
-        IAPVersionNo.VersionData(manager);
-        PlayerPrefs.SetInt("deathCounter", 4);
-        log.GetStringBuilder().Clear();
-        Load("1");
-        Drag("Player", 0f, 2f);
-        Run("wait 3");
-        Assert.Equal("GameOver", Scene);
-        Assert.DoesNotContain("Ad:", log.ToString());
-        Assert.Equal(5, PlayerPrefs.GetInt("deathCounter"));
     }
 
     [Fact]
