@@ -13,6 +13,7 @@ public abstract class HostTest : IDisposable
     {
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString()));
         PlayerPrefs.DeleteAll();
+        PlayerController.deathCounter = 0; // as in a new process: tap and dodge count on from it
         PlayGamesPlatform.Instance.SignOut();
         AudioListener.volume = 1f;
         Console.SetOut(log);

@@ -134,4 +134,36 @@ public class SlingTests : HostTest
         Assert.Equal(3.6f, ends[3].x, 3);
         Assert.Equal(0.6f, ends[3].y, 3);
     }
+
+    [Fact]
+    public void ABallFlungAtAWallBouncesOff()
+    {
+        Load("1");
+        Drag("Player", 2f, -1f);
+        Run("wait 0.3");
+        Assert.True(Find<Rigidbody2D>("Player").velocity.x < 0f);
+
+        Run("wait 1");
+        Assert.True(Find<Rigidbody2D>("Player").velocity.x > 0f);
+        Assert.InRange(Position("Player").x, -3.6f, 3.6f);
+    }
+
+    [Fact]
+    public void AnObstacleClearsOnceItsStarIsTaken()
+    {
+        Load("1");
+        GameObject[] kinds = (GameObject[])typeof(LevelManager).GetField("obj", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .GetValue(UnityEngine.Object.FindObjectsOfType<LevelManager>()[0]);
+        GameObject obstacle = UnityEngine.Object.Instantiate(kinds[0], new Vector3(0f, 50f), Quaternion.identity);
+        int particles = UnityEngine.Object.FindObjectsOfType<ParticleController>().Length;
+        Run("wait 0");
+        Assert.NotNull(obstacle);
+
+        UnityEngine.Object.Destroy(obstacle.transform.GetChild(0).gameObject);
+        Run("wait 0.05");
+
+        Assert.True(obstacle == null);
+        Assert.Equal(particles + 1, UnityEngine.Object.FindObjectsOfType<ParticleController>().Length);
+        Assert.NotNull(kinds[0].transform.GetChild(0).gameObject);
+    }
 }
