@@ -43,8 +43,7 @@ namespace Host
             int wall = LayerMask.NameToLayer("Wall");
             BoxCollider2D[] walls = new[] { -3.85f, 3.85f }.Select(x =>
             {
-                GameObject side = Obj(x < 0 ? "LeftWall" : "RightWall", camera, x, 0f);
-                side.transform.localPosition = new Vector3(x, 0f, 10f);
+                GameObject side = Obj(x < 0 ? "LeftWall" : "RightWall", camera, x, 0f, 10f);
                 side.tag = "Wall";
                 side.layer = wall;
                 side.AddComponent<Image>();
