@@ -38,8 +38,8 @@ namespace Host
             Add<TrailSettings>(trail, ("shrinkSpeed", 1f), ("delay", 0.05f));
             Add<PlayerController>(player, ("particle", Particle()), ("screenFlash", Flash()), ("collectClip", Clip()), ("holder", holder.transform),
                 ("trail", trail));
-            GameObject.Find("Player").GetComponent<PlayerController>();
 
+            // Each wall's collider is switched on by WallController while aiming; a bumper under it bounces the ball in flight.
             int wall = LayerMask.NameToLayer("Wall");
             BoxCollider2D[] walls = new[] { -3.85f, 3.85f }.Select(x =>
             {

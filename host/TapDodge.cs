@@ -22,7 +22,8 @@ namespace Host
 
             Tile(Obj("Background"), Tile(GameObject.Prefab("Background"), null));
 
-            GameObject[] kinds = { Row(Slide), Row(Sweep), Row(Close), Row(Drift) };
+            // The first seven rows come from the first ten slots, whose stars stay on the player's line.
+            GameObject[] kinds = { Row(Slide), Row(Sweep), Row(Closing), Row(Drift) };
             Add<TapModeLevel>(Obj("TapModeLevel"), ("obstacle", Enumerable.Range(0, 12).Select(i => kinds[i < 10 ? i % 3 : 3]).ToArray()));
 
             PlayPauseButtons();
@@ -54,7 +55,6 @@ namespace Host
         }
 
         static void Sweep(GameObject root) => Add<BackandForth>(Enemy(root, 0f, 0f, 1.4f), ("pos", 1.5f), ("speed", 2.5f));
-        static void Close(GameObject root) => Closing(root);
 
         static void Drift(GameObject root)
         {
