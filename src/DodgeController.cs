@@ -31,6 +31,7 @@ public class DodgeController : MonoBehaviour
         isDead = false;
         screenFlash.SetActive(false);
         playerController = player.GetComponent<PlayerController>();
+        playerController.starBalance = ShopData.LoadBalance();
         canStart = false;
         rotateRight = true;
         speed = 3f;
@@ -115,7 +116,7 @@ public class DodgeController : MonoBehaviour
 
         // death
 
-        if (other.gameObject.tag == "Enemy")
+        if (other.gameObject.tag == "Enemy" && !isDead)
         {
             isDead = true;
 

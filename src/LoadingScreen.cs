@@ -25,13 +25,14 @@ public class LoadingScreen : MonoBehaviour {
     }
 
     void SignIn() {
-        // When already signed in no callback runs, so LoadAsync never starts.
         if (!PlayGamesPlatform.Instance.localUser.authenticated) {
             // The scene load happens inside the callback whatever the result, so a failed sign-in
             // still moves on.
             PlayGamesPlatform.Instance.Authenticate((bool success) => {
                 StartCoroutine("LoadAsync");
             });
+        } else {
+            StartCoroutine("LoadAsync");
         }
     }
 

@@ -165,7 +165,7 @@ public class PlayerController : MonoBehaviour
 
         // death
 
-        if (other.gameObject.tag == "Enemy")
+        if (other.gameObject.tag == "Enemy" && !isDead)
         {
             isDead = true;
 

@@ -43,6 +43,9 @@ public class RotateMoveObject : MonoBehaviour
                     triangle[2].transform.localPosition = Vector3.MoveTowards(triangle[2].transform.localPosition, new Vector3(1f, 0), 2f * Time.deltaTime);
                     triangle[3].transform.localPosition = Vector3.MoveTowards(triangle[3].transform.localPosition, new Vector3(0, -1f), 2f * Time.deltaTime);
                 }
+
+                // The four moves above cover every piece, so the loop stops after one pass.
+                break;
             }
         }
 

@@ -28,7 +28,7 @@ public class SaveDodgeScore : MonoBehaviour
         {
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new SaveDataBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             DodgeScoreData data = formatter.Deserialize(stream) as DodgeScoreData;
             stream.Close();

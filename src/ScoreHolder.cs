@@ -29,7 +29,7 @@ public class ScoreHolder : MonoBehaviour {
             LeaderboardTimeSpan.AllTime, (data) =>  {
                 // Rank arrives asynchronously; until then rankString stays null and the checks
                 // below skip.
-                rankString = data.PlayerScore.rank.ToString();
+                rankString = data.PlayerScore?.rank.ToString();
             });
 
             if (int.Parse(scoreText.text) >= 10) {

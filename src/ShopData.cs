@@ -27,7 +27,7 @@ public static class ShopData
         {
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new SaveDataBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             ShopDatas data = formatter.Deserialize(stream) as ShopDatas;
             stream.Close();

@@ -66,7 +66,7 @@ public class TapController : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D other)
     {
-        if (other.gameObject.tag == "Enemy")
+        if (other.gameObject.tag == "Enemy" && !isDead)
         {
             // Read by IntAd2 to start its game-over flow once.
             isDead = true;
@@ -88,7 +88,8 @@ public class TapController : MonoBehaviour
 
             ShopData.SaveBalance(playerController);
 
-            // Destroying the player ends Update, so the death branch runs once.
+            // Destroying the player ends Update; isDead keeps a second enemy met in the same step
+            // from running the death branch again.
             Destroy(gameObject);
         }
 

@@ -28,7 +28,7 @@ public class TapScoreHolder : MonoBehaviour {
             PlayGamesPlatform.Instance.LoadScores(GPGSIds.leaderboard_tap_mode, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public,
             LeaderboardTimeSpan.AllTime, (data) =>  {
                 // Arrives asynchronously; rankString stays null until then.
-                rankString = data.PlayerScore.rank.ToString();
+                rankString = data.PlayerScore?.rank.ToString();
             });
 
             if (int.Parse(scoreText.text) >= 10) {

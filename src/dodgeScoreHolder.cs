@@ -27,7 +27,7 @@ public class DodgeScoreHolder : MonoBehaviour
             PlayGamesPlatform.Instance.ReportScore(int.Parse(scoreText.text), GPGSIds.leaderboard_dodge_mode, success => { });
             // The rank arrives asynchronously. rankString stays null until the callback runs, and
             // being static it keeps its value across scene loads.
-            PlayGamesPlatform.Instance.LoadScores(GPGSIds.leaderboard_dodge_mode, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, data => { rankString = data.PlayerScore.rank.ToString(); });
+            PlayGamesPlatform.Instance.LoadScores(GPGSIds.leaderboard_dodge_mode, LeaderboardStart.PlayerCentered, 1, LeaderboardCollection.Public, LeaderboardTimeSpan.AllTime, data => { rankString = data.PlayerScore?.rank.ToString(); });
 
             if (int.Parse(scoreText.text) >= 10)
             {

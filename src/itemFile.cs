@@ -26,7 +26,7 @@ public static class ItemFile
         {
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new SaveDataBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             ItemData data = formatter.Deserialize(stream) as ItemData;
             stream.Close();

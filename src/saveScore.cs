@@ -28,7 +28,7 @@ public static class SaveScore
         {
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new SaveDataBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             ScoreData data = formatter.Deserialize(stream) as ScoreData;
             stream.Close();

@@ -27,7 +27,7 @@ public static class SaveTapScore
         {
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new SaveDataBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             TapScoreData data = formatter.Deserialize(stream) as TapScoreData;
             stream.Close();

@@ -27,7 +27,7 @@ public static class TrajectoryData
         {
             BinaryFormatter formatter = new BinaryFormatter();
             formatter.Binder = new SaveDataBinder();
-            FileStream stream = new FileStream(path, FileMode.Open);
+            using FileStream stream = new FileStream(path, FileMode.Open);
 
             TrajectoryValue value = formatter.Deserialize(stream) as TrajectoryValue;
             stream.Close();

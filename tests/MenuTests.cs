@@ -17,6 +17,11 @@ public class MenuTests : HostTest
         Assert.Equal("Entry", Scene);
         Assert.Equal(1f, slider.value);
         Assert.True(Social.localUser.authenticated);
+
+        // A start while already signed in loads Entry too.
+        Host.Game.Start();
+        Run("wait 0.2");
+        Assert.Equal("Entry", Scene);
     }
 
     [Fact]

@@ -64,11 +64,14 @@ public class TapDodgeTests : HostTest
         DodgeController best = GameObject.Prefab("Best").AddComponent<DodgeController>();
         best.dodgeHighScore = 5;
         SaveDodgeScore.Score(best);
+        PlayerController wallet = GameObject.Prefab("Wallet").AddComponent<PlayerController>();
+        wallet.starBalance = 5;
+        ShopData.SaveBalance(wallet);
         Load("3");
 
         Run("wait 1.5");
         Assert.True(DodgeController.isDead);
-        Assert.Equal(1, ShopData.LoadBalance());
+        Assert.Equal(6, ShopData.LoadBalance());
         Run("wait 2.5");
         Assert.Equal("GameOver3", Scene);
         Assert.Equal("1", Find<Text>("Score").text);
