@@ -35,6 +35,13 @@ public abstract class HostTest : IDisposable
         Run("wait 0.03");
     }
 
+    protected static void SaveBalance(int stars)
+    {
+        PlayerController wallet = GameObject.Prefab("Wallet").AddComponent<PlayerController>();
+        wallet.starBalance = stars;
+        ShopData.SaveBalance(wallet);
+    }
+
     protected static string Scene => SceneManager.GetActiveScene().name;
 
     protected static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();

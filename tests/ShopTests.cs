@@ -7,13 +7,6 @@ using Xunit;
 // Jobs 12 to 15: the shop, the aim upgrade, the rewarded video and the ad-free purchase.
 public class ShopTests : HostTest
 {
-    static void SaveBalance(int stars)
-    {
-        PlayerController wallet = GameObject.Prefab("Wallet").AddComponent<PlayerController>();
-        wallet.starBalance = stars;
-        ShopData.SaveBalance(wallet);
-    }
-
     static Image Picture(string slot, int child) => GameObject.Find(slot).transform.GetChild(child).GetComponent<Image>();
 
     [Fact]

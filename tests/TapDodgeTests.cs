@@ -64,9 +64,7 @@ public class TapDodgeTests : HostTest
         DodgeController best = GameObject.Prefab("Best").AddComponent<DodgeController>();
         best.dodgeHighScore = 5;
         SaveDodgeScore.Score(best);
-        PlayerController wallet = GameObject.Prefab("Wallet").AddComponent<PlayerController>();
-        wallet.starBalance = 5;
-        ShopData.SaveBalance(wallet);
+        SaveBalance(5);
         Load("3");
 
         Run("wait 1.5");
