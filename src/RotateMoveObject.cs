@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class RotateMoveObject : MonoBehaviour
 {
-    bool test;
+    bool spread;
     /// <summary>
     /// Expects four pieces, at indices 0 to 3, placed top, left, right and bottom.
     /// </summary>
@@ -26,7 +26,7 @@ public class RotateMoveObject : MonoBehaviour
         {
             if(triangle[x] != null)
             {
-                if (test)
+                if (spread)
                 {
                     // Spread pieces sit 1.5 local units from the centre. Moving 0.5 units at 2
                     // units per second takes 0.25 seconds, which fits within the 0.5 second phase.
@@ -35,7 +35,7 @@ public class RotateMoveObject : MonoBehaviour
                     triangle[2].transform.localPosition = Vector3.MoveTowards(triangle[2].transform.localPosition, new Vector3(1.5f, 0), 2f * Time.deltaTime);
                     triangle[3].transform.localPosition = Vector3.MoveTowards(triangle[3].transform.localPosition, new Vector3(0, -1.5f), 2f * Time.deltaTime);
                 }
-                else if (!test)
+                else if (!spread)
                 {
                     // Gathered pieces sit 1 local unit from the centre.
                     triangle[0].transform.localPosition = Vector3.MoveTowards(triangle[0].transform.localPosition, new Vector3(0, 1f), 2f * Time.deltaTime);
@@ -53,19 +53,19 @@ public class RotateMoveObject : MonoBehaviour
     }
 
     /// <summary>
-    /// Each run flips test half a second after it starts, based on the value it saw at its start.
+    /// Each run flips spread half a second after it starts, based on the value it saw at its start.
     /// </summary>
     IEnumerator Bools()
     {
-        if (test)
+        if (spread)
         {
             yield return new WaitForSeconds(0.5f);
-            test = false; 
+            spread = false; 
         }
-        else if(!test)
+        else if(!spread)
         {
             yield return new WaitForSeconds(0.5f);
-            test = true;
+            spread = true;
         }
     }
 }
