@@ -22,9 +22,9 @@ public class WallColor : MonoBehaviour
 
     void Start()
     {
-        GameObject[] Wall = GameObject.FindGameObjectsWithTag("Wall");
+        GameObject[] walls = GameObject.FindGameObjectsWithTag("Wall");
 
-        foreach (GameObject wall in Wall)
+        foreach (GameObject wall in walls)
         {
             // Walls without an Image are skipped, not recoloured.
             if (wall.GetComponent<Image>() != null)
