@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 5: the start and the menus of the Entry scene.
+// The start and the menus of the Entry scene.
 public class MenuTests : HostTest
 {
     [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Job 16: the save files, through the game's own save classes.
+// The save files, through the game's own save classes.
 public class SaveFileTests
 {
     [Serializable]

@@ -4,7 +4,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 12 to 15: the shop, the aim upgrade, the rewarded video and the ad-free purchase.
+// The shop, the aim upgrade, the rewarded video and the ad-free purchase.
 public class ShopTests : HostTest
 {
     static Image Picture(string slot, int child) => GameObject.Find(slot).transform.GetChild(child).GetComponent<Image>();

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 6, 9, 10 and 11 in the sling mode: scene "1" and its results, "GameOver".
+// The sling mode (scene "1"), its pause screen, game over and its results ("GameOver").
 public class SlingTests : HostTest
 {
     static PlayerController Ball => UnityEngine.Object.FindObjectsOfType<PlayerController>()[0];

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 7, 8 and 17: the tap and dodge modes with their results, and the movers their obstacles rest on.
+// The tap and dodge modes with their results, and the movers their obstacles rest on.
 public class TapDodgeTests : HostTest
 {
     static T[] All<T>() where T : Component => UnityEngine.Object.FindObjectsOfType<T>();
